@@ -19,7 +19,7 @@ while((line = Console.ReadLine()) != null)
 {
     // The first word is the button pressed; a menu method it names is clicked
     string[] words = line.Split(' ');
-    Time.time += 0.02f * Time.timeScale;
+    Time.time += .02f * Time.timeScale;
     Input.pressed = words[0];
     if(typeof(PauseMenuManager).GetMethod(words[0], Public | Instance | DeclaredOnly) != null)
     {

@@ -22,9 +22,8 @@ namespace UnityEngine
     public static class Debug { public static void Log(object message) => System.Console.WriteLine(message); }
     public enum CursorLockMode { None }
     public static class Cursor { public static CursorLockMode lockState; public static bool visible; }
-    public static class Application { public static string persistentDataPath = System.IO.Path.GetTempPath().TrimEnd('/'); }
+    public static class Application { public static string persistentDataPath = System.IO.Path.GetTempPath()[..^1]; }
     public static class JsonUtility { public static string ToJson(object obj) => JsonSerializer.Serialize(obj, obj.GetType(), new JsonSerializerOptions { IncludeFields = true }); }
-    public class AsyncOperation { }
 }
 
 namespace UnityEngine.SceneManagement
@@ -34,7 +33,7 @@ namespace UnityEngine.SceneManagement
     {
         static Scene active;
         public static Scene GetActiveScene() => active;
-        public static AsyncOperation LoadSceneAsync(string name) { active.name = name; return new(); }
+        public static object LoadSceneAsync(string name) { active.name = name; return new(); }
     }
 }
 
