@@ -120,6 +120,7 @@ public class PauseMenuManager : MonoBehaviour
 
     public void GoToScene(string scene)
     {
+        Time.timeScale = 1;
         StartCoroutine(GameManager.control.GoToScene(scene));
     } // End GoToScene()
 } // End Class

@@ -50,8 +50,8 @@ public class PauseMenuTests
     [Fact]
     public void ScenesLoadByName()
     {
-        Run("GoToScene Level2");
-        Assert.Equal("Level2", SceneManager.GetActiveScene().name);
+        Run("Cancel\nGoToScene Level2");
+        Assert.Equal(("Level2", 1f), (SceneManager.GetActiveScene().name, Time.timeScale));
         Run("Cancel\nMainMenu");
         Assert.Equal(("MainMenu", 1f, true), (SceneManager.GetActiveScene().name, Time.timeScale, Cursor.visible));
     }
